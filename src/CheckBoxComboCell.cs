@@ -52,6 +52,9 @@ namespace SecurityEscort.UtilityTool
                         AddedOrDeletedRoleEventArgs args = new AddedOrDeletedRoleEventArgs();
                         args.CurrentRow = this.DataGridView.CurrentCell.RowIndex;
                         args.CurrentCol = this.DataGridView.CurrentCell.ColumnIndex;
+                        args.ItemState = ComboColumn.GetItemState(i);
+                        args.Role = ComboColumn.AllItems[i];
+                        ComboColumn.OnAddedOrDeletedRole(args);
                     }
              }
         }
@@ -65,11 +68,18 @@ namespace SecurityEscort.UtilityTool
                 // empty list.
                 if (initialFormattedValue == null) initialFormattedValue = string.Empty;
 
-                base.InitializeEditingControl(
+                // On .NET Framework the base call puts the editor into the grid's editing panel.
+                // Mono's grid has placed it already, and there the base call would replace it with
+                // a text box.
+                if (this.DataGridView.EditingControl.Parent == null)
+                    base.InitializeEditingControl(
                         rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
                 // Access the new editing control.
                 CheckBoxComboEditingControl CheckBoxComboEditor = (CheckBoxComboEditingControl)this.DataGridView.EditingControl;
+                // Mono hands the editor its grid only after this call, and setting the items below
+                // already reads it.
+                CheckBoxComboEditor.EditingControlDataGridView = this.DataGridView;
 
                 // This 200-pixel height is temporary: PrepareEditingControlForEdit later sizes
                 // both the row and the editor to the item count.

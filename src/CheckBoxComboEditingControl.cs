@@ -66,6 +66,10 @@ namespace SecurityEscort.UtilityTool
             set
             {
                 string sValue = value as string;
+                // Mono's grid sets the value again after PrepareEditingControlForEdit, to the
+                // checked items that the list already shows: the list, and the column's unchecked
+                // items in it, stay as they are.
+                if (sValue == (string)EditingControlFormattedValue) return;
                 if (!string.IsNullOrEmpty(sValue))
                 {
                     // Split the string by semi-colons to get each item.
