@@ -80,6 +80,9 @@ namespace SecurityEscort.UtilityTool
                 // Mono hands the editor its grid only after this call, and setting the items below
                 // already reads it.
                 CheckBoxComboEditor.EditingControlDataGridView = this.DataGridView;
+                // The grid may reuse the editor, and its setter keeps a list that already shows the
+                // value: start each edit from an empty list.
+                CheckBoxComboEditor.Items.Clear();
 
                 // This 200-pixel height is temporary: PrepareEditingControlForEdit later sizes
                 // both the row and the editor to the item count.
