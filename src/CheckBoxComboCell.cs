@@ -17,11 +17,6 @@ namespace SecurityEscort.UtilityTool
         //   DefaultValue
 
         private const int cRowHeight = 22;
-        /// <summary>
-        /// Row of the last editing session. EditType and ValueType reset this row's height, not the
-        /// row they are asked about.
-        /// </summary>
-        private int lRowIndex;
 
         public CheckBoxComboCell()
         {
@@ -98,8 +93,6 @@ namespace SecurityEscort.UtilityTool
             
                     // Sets initial cell height to the normal row height.
                     this.DataGridView.Rows[rowIndex].Height = CheckBoxComboCell.cRowHeight;
-                    // Remembered so the EditType and ValueType getters can shrink this row again.
-                    lRowIndex = rowIndex;
             }
             catch (Exception)
             {
@@ -108,12 +101,12 @@ namespace SecurityEscort.UtilityTool
 
         public override Type EditType
         {
-            // Reading this property has a side effect: it resets the remembered row's height to 22
-            // pixels.
+            // Reading this property has a side effect: it resets the cell's own row to 22 pixels.
             get
             {
-                // Changes cell height back to its initial height.
-                this.DataGridView.Rows[lRowIndex].Height = CheckBoxComboCell.cRowHeight;
+                // Changes cell height back to its initial height. A cell of a shared row, or one
+                // outside a grid, has no row index.
+                if (this.RowIndex >= 0) this.DataGridView.Rows[this.RowIndex].Height = CheckBoxComboCell.cRowHeight;
                 // Return the type of the editing contol that CheckBoxComboCell uses.
                 return typeof(CheckBoxComboEditingControl);
             }
@@ -124,7 +117,7 @@ namespace SecurityEscort.UtilityTool
             get
             {
                 // Changes cell height back to its initial height.
-                this.DataGridView.Rows[lRowIndex].Height = CheckBoxComboCell.cRowHeight;
+                if (this.RowIndex >= 0) this.DataGridView.Rows[this.RowIndex].Height = CheckBoxComboCell.cRowHeight;
                return typeof(string);
             }
         }

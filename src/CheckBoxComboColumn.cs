@@ -116,7 +116,7 @@ namespace SecurityEscort.UtilityTool
             set
             {
                 // Null passes this check, so the template can still be cleared.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(CheckBoxComboCell)))
+                if (value != null && !typeof(CheckBoxComboCell).IsAssignableFrom(value.GetType()))
                 {
                     const string sNativeMessage010 = "ComboCellInvalidCast";
                     throw new InvalidCastException(sNativeMessage010);

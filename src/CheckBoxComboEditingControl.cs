@@ -101,13 +101,13 @@ namespace SecurityEscort.UtilityTool
             // Applies the column's Font styles to the check box list.
             if (dataGridViewCellStyle == null) throw new ArgumentNullException("dataGridViewCellStyle");
 
-            // After the font, the row height below is multiplied by the item count: 3 items on a
-            // 22-pixel row give 66 pixels, and an empty list gives 0.
+            // After the font, the row is sized as PrepareEditingControlForEdit sizes it, with one
+            // spare row of room: 3 items give 88 pixels, and an empty list one 22-pixel row.
             this.Font = dataGridViewCellStyle.Font;
 
             // Increases the height of the row 
             // by a multiple of the number of users and roles.
-            dataGridView.Rows[lRowIndex].Height = this.Items.Count * dataGridView.Rows[lRowIndex].Height;
+            dataGridView.Rows[lRowIndex].Height = (this.Items.Count+1) * CheckBoxComboEditingControl.cRowHeight;
 
         }
 

@@ -53,6 +53,28 @@ namespace SecurityEscort.UtilityTool.Tests
         }
 
         [Fact]
+        public void RowsAreSizedByTheCellsOwnRowAndItems()
+        {
+            using (Form form = new Form())
+            {
+                DataGridView grid = EditRoles(form, new CheckBoxComboColumn());
+                // A style applied again during the edit keeps the row at three items and a spare.
+                ((IDataGridViewEditingControl)grid.EditingControl).ApplyCellStyleToEditingControl(grid[1, 0].InheritedStyle);
+                Assert.Equal(88, grid.Rows[0].Height);
+
+                // Bob's cell, edited in the second row, edits again once the first row is gone.
+                grid.Rows.Add("Bob", "Admin");
+                grid.CurrentCell = grid[1, 1];
+                Assert.True(grid.BeginEdit(true));
+                grid.CurrentCell = grid[0, 1];
+                grid.AllowUserToAddRows = false;
+                grid.Rows.RemoveAt(0);
+                grid.CurrentCell = grid[1, 0];
+                Assert.True(grid.BeginEdit(true));
+            }
+        }
+
+        [Fact]
         public void ArrowsStayInTheListAndLettersGoToTheGrid()
         {
             using (Form form = new Form())
