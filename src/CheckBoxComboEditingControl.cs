@@ -156,7 +156,6 @@ namespace SecurityEscort.UtilityTool
             // Add the current column's items that are not yet in the list.
             CheckBoxComboColumn ComboColumn = (CheckBoxComboColumn)dataGridView.Columns[dataGridView.CurrentCell.ColumnIndex];
 
-            int i = 0;
             foreach (string oItem in ComboColumn.AllItems)
             {
                 // Items from the cell value are already present and checked, so the column's other
@@ -171,7 +170,6 @@ namespace SecurityEscort.UtilityTool
                     if (ComboColumn.GetItemState(oItem) == CheckBoxComboColumn.ItemState.Uninitialized)
                         ComboColumn.SetItemState(CheckBoxComboColumn.ItemState.Unselected, oItem);
                 }
-                i++;
             }
 
             // Sets height of cell wide enough to fit all members in list.
