@@ -118,8 +118,8 @@ namespace SecurityEscort.UtilityTool
                 // Null passes this check, so the template can still be cleared.
                 if (value != null && !typeof(CheckBoxComboCell).IsAssignableFrom(value.GetType()))
                 {
-                    const string sNativeMessage010 = "ComboCellInvalidCast";
-                    throw new InvalidCastException(sNativeMessage010);
+                    const string sInvalidCellTemplateMessage = "ComboCellInvalidCast";
+                    throw new InvalidCastException(sInvalidCellTemplateMessage);
                 }
                 base.CellTemplate = value;
             }
