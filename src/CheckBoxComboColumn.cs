@@ -142,7 +142,7 @@ namespace SecurityEscort.UtilityTool
         #region Private fields
         private int row;
         private int col;
-        private SecurityEscort.UtilityTool.CheckBoxComboColumn.ItemState state;
+        private CheckBoxComboColumn.ItemState state;
         private string user;
         private string displayName;
         private string role;
@@ -153,7 +153,7 @@ namespace SecurityEscort.UtilityTool
         public SystemTier Tier { get { return tier; } set { tier = value; } }
         public int CurrentRow { get { return row; } set { row = value; } }
         public int CurrentCol { get { return col; } set { col = value; } }
-        public SecurityEscort.UtilityTool.CheckBoxComboColumn.ItemState ItemState { get { return state; } set { state = value; } }
+        public CheckBoxComboColumn.ItemState ItemState { get { return state; } set { state = value; } }
         public string User { get { return user; } set { user = value; } }
         public string DisplayName { get { return displayName; } set { displayName = value; } }
         public string Role { get { return role; } set { role = value; } }
